@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Linq;
 using UnityEngine;
 
 CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
@@ -8,7 +7,7 @@ var scene = new Scene();
 string line;
 while ((line = Console.ReadLine()) != null)
 {
-    var v = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(float.Parse).ToArray();
+    var v = Array.ConvertAll(line.Split(' ', StringSplitOptions.RemoveEmptyEntries), float.Parse);
     scene.Play(v[0], v[1], v[2], v[3] == 1);
     Console.WriteLine(scene.Describe());
 }
@@ -47,8 +46,8 @@ public class Scene
     static T Wired<T>(GameObject o) where T : MonoBehaviour, new()
     {
         var script = o.AddComponent<T>();
-        foreach (var field in typeof(T).GetFields().Where(f => f.FieldType == typeof(Transform)))
-            field.SetValue(script, new GameObject(field.Name).transform);
+        foreach (var field in typeof(T).GetFields())
+            if (field.FieldType == typeof(Transform)) field.SetValue(script, new GameObject(field.Name).transform);
         return script;
     }
 
