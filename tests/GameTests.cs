@@ -21,6 +21,8 @@ public class GameTests
         scene.Play(0.5f, 800, 500, false);
         Assert.False(sound.mute);
         Assert.True(bird.transform.position != new Vector3(x, y, 9));
+        scene.Play(1.6f, 800, 500, false);
+        Assert.True(((dynamic)bird).PointB.position.y > 1.4f);
     }
 
     [Theory]

@@ -77,13 +77,13 @@ public class Bird2Script : MonoBehaviour
     IEnumerator Third()
     {
         yield return new WaitForSeconds(13);
-        PointB.position = Vector3.MoveTowards(PointA.position, PointC.position, Movespeed * Time.deltaTime);
+        PointB.position = Vector3.MoveTowards(PointB.position, PointC.position, Movespeed * Time.deltaTime);
 
     }
     IEnumerator Fourth()
     {
         yield return new WaitForSeconds(15);
-        PointC.position = Vector3.MoveTowards(PointB.position, PointD.position, Movespeed * Time.deltaTime);
+        PointC.position = Vector3.MoveTowards(PointC.position, PointD.position, Movespeed * Time.deltaTime);
 
     }
 }
