@@ -3,7 +3,7 @@ using UnityEngine.EventSystems;
 
 public class Crosshair : MonoBehaviour, IPointerClickHandler
 {
-    private CanvasScript CANvasScript;
+    private CanvasScript canvasScript;
     private AudioSource aud;
     public void OnPointerClick(PointerEventData eventdata)
     {
@@ -23,17 +23,17 @@ public class Crosshair : MonoBehaviour, IPointerClickHandler
     }
     void Start()
     {
-        CANvasScript = GetComponentInParent<CanvasScript>();
+        canvasScript = GetComponentInParent<CanvasScript>();
         Cursor.visible = false;
     }
 
     // Update is called once per frame
     void Update()
     {
-        if (CANvasScript != null)
+        if (canvasScript != null)
         {
             Vector3 mousepos = Input.mousePosition; mousepos.z = (10.0f); // Distance in front of the camera
-            Vector3 mouseworlpos = CANvasScript.uicamera.ScreenToWorldPoint(mousepos); 
+            Vector3 mouseworlpos = canvasScript.uicamera.ScreenToWorldPoint(mousepos); 
             transform.position = mouseworlpos;
 
 
