@@ -10,7 +10,7 @@ public class CanvasScript : MonoBehaviour
     void Start()
     {
         Vector3 mousepos = Input.mousePosition;
-        mousepos.z = (10.0f); // Distance in front of the camera
+        mousepos.z = 10.0f; // Distance in front of the camera
         uicamera.ScreenToWorldPoint(mousepos);
 
 

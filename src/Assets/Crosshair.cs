@@ -32,7 +32,7 @@ public class Crosshair : MonoBehaviour, IPointerClickHandler
     {
         if (canvasScript != null)
         {
-            Vector3 mousepos = Input.mousePosition; mousepos.z = (10.0f); // Distance in front of the camera
+            Vector3 mousepos = Input.mousePosition; mousepos.z = 10.0f; // Distance in front of the camera
             transform.position = canvasScript.uicamera.ScreenToWorldPoint(mousepos);
 
 
